@@ -26,7 +26,7 @@ public class SCRIPT_WEAPON_CLAYMORE : MonoBehaviour
         ammoHUD.text = string.Empty;
 
         // Attacks start only when no menu, pause or wait timer is active.
-        if (hardInput.GetKey("Shoot") != 0 && canShoot && SCRIPT_PLAYER_SYSTEM.waitTimer <= 0 && !SCRIPT_PLAYER_SYSTEM.paused && !spellsManager.getSpellsOpened() && !SCRIPT_PLAYER_SYSTEM.statsOpened && !roadmapManager.getRoadmapOpened() && !upgradesManager.getUpgradesOpened())
+        if (hardInput.GetKey("Shoot") && canShoot && SCRIPT_PLAYER_SYSTEM.waitTimer <= 0 && !SCRIPT_PLAYER_SYSTEM.paused && !spellsManager.getSpellsOpened() && !SCRIPT_PLAYER_SYSTEM.statsOpened && !roadmapManager.getRoadmapOpened() && !upgradesManager.getUpgradesOpened())
         {
             StartCoroutine(MainFunction());
             InvokeRepeating("MainFunction", 0, frameRate + .3f);

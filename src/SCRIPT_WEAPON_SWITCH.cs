@@ -71,6 +71,14 @@ public class SCRIPT_WEAPON_SWITCH : UnityEngine.MonoBehaviour
 	}
 	
 	/// <summary>
+	/// Restores the saved weapon when the scene starts.
+	/// </summary>
+	public virtual void Start()
+	{
+		Init();
+	}
+	
+	/// <summary>
 	/// Restores the slot saved under "Active Weapon" and shows only that weapon plus its crosshair.
 	/// Slots 0, 1 and 11 are set without an ownership check. Other slots are set only when their
 	/// "got" flag is 1. This block matches the second half of setSelectedWeapon, so a change to one

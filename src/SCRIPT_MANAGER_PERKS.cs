@@ -1,0 +1,7 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class SCRIPT_MANAGER_PERKS : MonoBehaviour
+{
+}
