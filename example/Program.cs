@@ -17,7 +17,7 @@ public class Scene
 
     public static readonly string[] WeaponNames = { "Dagger", "Axe", "Pistol", "Wand", "Shotgun", "SuperShotgun", "SMG", "Minigun", "Dynamite", "RocketLauncher", "Crossbow", "Claymore", "Flamethrower", "Railgun", "Reactor" };
 
-    public static readonly Color Org = new Color(1, 1, 1), Rest = new Color(0.5f, 0.5f, 0.5f), Empty = new Color(1, 0, 0);
+    public static readonly Color Org = new Color(1, 0.8f, 0.2f), Rest = new Color(0.5f, 0.5f, 0.5f), Empty = new Color(1, 0, 0);
 
     public readonly GameObject[] weapons = new GameObject[15];
     public readonly Image[] icons = new Image[15];
@@ -178,7 +178,7 @@ public class Scene
     public string State()
     {
         var sounds = weaponSwitch.audioSource.played.Concat(claymore.audioSource.played).Select(c => c.name).ToList();
-        var visibleIcons = Enumerable.Range(0, bar.transform.childCount).Select(bar.transform.GetChild).Where(t => t.gameObject.activeSelf).Select(t => t.gameObject.name + " " + t.GetComponent<RectTransform>().sizeDelta.x + " " + ColorName(t.GetComponent<Image>().color));
+        var visibleIcons = Enumerable.Range(0, bar.transform.childCount).Select(bar.transform.GetChild).Where(t => t.gameObject.activeSelf).Select(t => t.gameObject.name + " " + t.GetComponent<Image>().sprite.name + " " + t.GetComponent<RectTransform>().sizeDelta.x + " " + ColorName(t.GetComponent<Image>().color));
         var line = FormattableString.Invariant($"slot {SCRIPT_WEAPON_SWITCH.selectedWeapon} {string.Join(",", weapons.Where(o => o.activeSelf).Select(o => o.name))} | crosshair {crosshair.sprite?.name} {(crosshair.enabled ? "shown" : "hidden")} | bar {(bar.activeSelf ? "shown" : "hidden")} | icons {string.Join(", ", visibleIcons)} | claymore {claymore.GetComponent<SpriteRenderer>().sprite?.name} ammo \"{ammo.text}\" | health {SCRIPT_PLAYER_SYSTEM.health} mana {SCRIPT_PLAYER_SYSTEM.mana} | sounds {string.Join(",", sounds)} | animations {string.Join(",", weaponsAnimation.played)} | blood {new[] { enemy, crate, shield, farEnemy }.Sum(t => t.transform.childCount)} | pushed enemy {enemy.GetComponent<Rigidbody>().velocity} crate {crate.GetComponent<Rigidbody>().velocity}");
         weaponSwitch.audioSource.played.Clear();
         claymore.audioSource.played.Clear();
@@ -186,7 +186,7 @@ public class Scene
         return line;
     }
 
-    private static string ColorName(Color color) => color.Equals(Org) ? "org" : color.Equals(Rest) ? "rest" : color.Equals(Empty) ? "empty" : "other";
+    private static string ColorName(Color color) => color.Equals(Org) ? "org" : color.Equals(Rest) ? "rest" : color.Equals(Empty) ? "empty" : "white";
 
     public static void Main()
     {
