@@ -168,8 +168,7 @@ public class Scene
                     return "bad value for " + words[1] + ": " + words[2];
                 }
         }
-        var unknown = words.FirstOrDefault(word => !Bindings.Contains(word));
-        if (unknown != null) return "unknown command: " + line;
+        if (words.Any(word => !Bindings.Contains(word))) return "unknown command: " + line;
         Frame(words);
         return null;
     }
