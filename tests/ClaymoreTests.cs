@@ -1,26 +1,11 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 // The claymore, through the scene that the example builds and the commands it reads.
-public class ClaymoreTests
+public class ClaymoreTests : SceneTests
 {
-    private readonly Scene scene;
-
-    public ClaymoreTests()
-    {
-        File.Delete("prefs.txt");
-        scene = new Scene();
-    }
-
-    private void Run(params string[] commands)
-    {
-        foreach (var command in commands)
-            Assert.Null(scene.Run(command));
-    }
-
     private string[] Sounds => scene.claymore.audioSource.played.Select(c => c.name).ToArray();
 
     private string Sprite => scene.claymore.GetComponent<SpriteRenderer>().sprite.name;

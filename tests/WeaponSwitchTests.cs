@@ -1,29 +1,10 @@
-using System;
 using System.IO;
 using System.Linq;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 // The weapon switch, through the scene that the example builds and the commands it reads.
-public class WeaponSwitchTests : IDisposable
+public class WeaponSwitchTests : SceneTests
 {
-    private readonly Scene scene;
-
-    public WeaponSwitchTests()
-    {
-        File.Delete("prefs.txt");
-        scene = new Scene();
-    }
-
-    public void Dispose() => File.Delete("prefs.txt");
-
-    private void Run(params string[] commands)
-    {
-        foreach (var command in commands)
-            Assert.Null(scene.Run(command));
-    }
-
     private int Slot => SCRIPT_WEAPON_SWITCH.selectedWeapon;
 
     private string[] ActiveWeapons => scene.weapons.Where(w => w.activeSelf).Select(w => w.name).ToArray();
