@@ -181,9 +181,9 @@ public class SCRIPT_WEAPON_CLAYMORE : MonoBehaviour
 
                 if (upgradesManager.getAxeUpgrade() == 2)
                 {
-                    // With upgrade 2 the base is 2 + strengthIncrement, and the three-hit bonus
-                    // adds 5.
-                    if (damage > 11 + strengthIncrement)
+                    // With upgrade 2 the base is 2 + strengthIncrement; damage above it carries the
+                    // three-hit bonus of 5, and that hit explodes.
+                    if (damage > 2 + strengthIncrement)
                     {
                         hit_var.collider.SendMessageUpwards("ApplyExplosiveDamage", damage, SendMessageOptions.DontRequireReceiver);
                     }

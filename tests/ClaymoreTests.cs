@@ -97,10 +97,12 @@ public class ClaymoreTests : SceneTests
         Assert.Equal(4 * 1.5f, SCRIPT_PLAYER_SYSTEM.mana);
     }
 
-    [Fact]
-    public void ThreeHitsInARowAdd5Damage()
+    [Theory]
+    [InlineData("set axeUpgrade 0", "ApplyDamage 6")]
+    [InlineData("set axeUpgrade 2", "ApplyExplosiveDamage 7")]
+    public void ThreeHitsInARowAdd5DamageThatExplodesWithAxeUpgrade2(string upgrade, string received)
     {
-        Swing("set consecutiveHits 3");
-        Assert.Equal("ApplyDamage 6", scene.enemy.received[0]);
+        Swing("set consecutiveHits 3", upgrade);
+        Assert.Equal(received, scene.enemy.received[0]);
     }
 }
