@@ -106,6 +106,7 @@ public class SCRIPT_WEAPON_CLAYMORE : MonoBehaviour
 
         isAttacking = false;
         canShoot = true;
+        CancelInvoke("MainFunction");
     }
 
     public virtual void HorizontalSlash()

@@ -14,13 +14,14 @@ namespace UnityEngine
     {
         internal const BindingFlags Methods = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         internal static readonly List<GameObject> objects = new List<GameObject>();
-        private static readonly List<Coroutine> coroutines = new List<Coroutine>();
+        internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 
         internal class Coroutine
         {
             public MonoBehaviour owner;
             public IEnumerator routine;
             public float resumeAt;
+            public string invoked;
         }
 
         // Empties the scene and sets time and input back, so that a new scene starts afresh.
@@ -88,6 +89,6 @@ namespace UnityEngine
             coroutines.Add(coroutine);
         }
 
-        private static void Call(MonoBehaviour behaviour, string method) => behaviour.GetType().GetMethod(method, Methods, System.Type.EmptyTypes)?.Invoke(behaviour, null);
+        internal static void Call(MonoBehaviour behaviour, string method) => behaviour.GetType().GetMethod(method, Methods, System.Type.EmptyTypes)?.Invoke(behaviour, null);
     }
 }

@@ -102,11 +102,24 @@ namespace UnityEngine
 
         public void StartCoroutine(IEnumerator routine) => Engine.Step(new Engine.Coroutine { owner = this, routine = routine });
 
-        // Does nothing: the engine drops the IEnumerator that a coroutine method returns, so a
-        // repeated invoke of such a method (the claymore's MainFunction) runs none of it.
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
+        // Calls the method after time seconds, then every repeatRate seconds, until it is cancelled.
+        // The engine drops the IEnumerator that a coroutine method returns, so a repeated invoke of
+        // such a method (the claymore's MainFunction) runs none of it.
+        public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.Step(new Engine.Coroutine { owner = this, routine = Repeat(methodName, time, repeatRate), invoked = methodName });
+
+        private IEnumerator Repeat(string methodName, float time, float repeatRate)
         {
+            yield return new WaitForSeconds(time);
+            while (true)
+            {
+                Engine.Call(this, methodName);
+                yield return new WaitForSeconds(repeatRate);
+            }
         }
+
+        public void CancelInvoke(string methodName) => Engine.coroutines.RemoveAll(c => c.owner == this && c.invoked == methodName);
+
+        public bool IsInvoking(string methodName) => Engine.coroutines.Exists(c => c.owner == this && c.invoked == methodName);
     }
 
     public class Transform : Component

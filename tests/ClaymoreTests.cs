@@ -44,6 +44,7 @@ public class ClaymoreTests : SceneTests
         }
         Assert.Equal(Enumerable.Range(1, 13).Select(i => "claymore" + i).Append("claymore0"), shown);
         Assert.Equal("swing", Sounds[0]);
+        Assert.False(scene.claymore.IsInvoking("MainFunction"));
     }
 
     [Theory]
