@@ -1,10 +1,7 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityScript.Lang;
-using RuntimeServices = Boo.Lang.Runtime.RuntimeServices;
 
 [Serializable]
 public class SCRIPT_WEAPON_CLAYMORE : MonoBehaviour
@@ -114,7 +111,7 @@ public class SCRIPT_WEAPON_CLAYMORE : MonoBehaviour
         var dir = Camera.main.transform.forward;
         var plane = Vector3.forward;
 
-        for (var angle = -50; angle < 50; angle += UnityBuiltins.parseInt(6))
+        for (var angle = -50; angle < 50; angle += 6)
         {
             // Each ray is the camera forward turned about the world Y axis. The angles run -50,
             // -44, … 46, which gives 17 rays of length MaxDistance (2, or 4 with axe upgrade 1).
@@ -160,7 +157,7 @@ public class SCRIPT_WEAPON_CLAYMORE : MonoBehaviour
         // drops it.
         Distance = hit_var.distance;
 
-        if (Distance < MaxDistance && !RuntimeServices.EqualityOperator(hit_var, null) && hit_var.collider != null)
+        if (Distance < MaxDistance && hit_var.collider != null)
         {
             if (hit_var.collider.tag.Contains("Enemy"))
             {
