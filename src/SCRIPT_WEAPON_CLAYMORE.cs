@@ -32,7 +32,7 @@ public class SCRIPT_WEAPON_CLAYMORE : MonoBehaviour
         // The idle frame is held whenever no swing coroutine is running.
         if (!isAttacking)
         {
-            ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = spritesAttack[0];
+            GetComponent<SpriteRenderer>().sprite = spritesAttack[0];
         }
     }
 
@@ -47,59 +47,59 @@ public class SCRIPT_WEAPON_CLAYMORE : MonoBehaviour
         audioSource.pitch = Time.timeScale * UnityEngine.Random.Range(0.9f, 1.1f);
         audioSource.PlayOneShot(swing[UnityEngine.Random.Range(0, swing.Length)]);
 
-        ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = spritesAttack[1];
+        GetComponent<SpriteRenderer>().sprite = spritesAttack[1];
 
         yield return new WaitForSeconds(frameRate);
 
-        ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = spritesAttack[2];
+        GetComponent<SpriteRenderer>().sprite = spritesAttack[2];
 
         yield return new WaitForSeconds(frameRate);
 
-        ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = spritesAttack[3];
+        GetComponent<SpriteRenderer>().sprite = spritesAttack[3];
 
         yield return new WaitForSeconds(frameRate);
 
-        ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = spritesAttack[4];
+        GetComponent<SpriteRenderer>().sprite = spritesAttack[4];
 
         // Damage lands on the fifth frame, three frames after the swing starts.
         HorizontalSlash();
 
         yield return new WaitForSeconds(frameRate);
 
-        ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = spritesAttack[5];
+        GetComponent<SpriteRenderer>().sprite = spritesAttack[5];
 
         yield return new WaitForSeconds(frameRate);
 
-        ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = spritesAttack[6];
+        GetComponent<SpriteRenderer>().sprite = spritesAttack[6];
 
         yield return new WaitForSeconds(frameRate);
 
-        ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = spritesAttack[7];
+        GetComponent<SpriteRenderer>().sprite = spritesAttack[7];
 
         yield return new WaitForSeconds(frameRate);
 
-        ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = spritesAttack[8];
+        GetComponent<SpriteRenderer>().sprite = spritesAttack[8];
 
         yield return new WaitForSeconds(frameRate);
 
-        ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = spritesAttack[9];
+        GetComponent<SpriteRenderer>().sprite = spritesAttack[9];
 
         yield return new WaitForSeconds(frameRate);
 
-        ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = spritesAttack[10];
+        GetComponent<SpriteRenderer>().sprite = spritesAttack[10];
 
         // Holds the follow-through for ten frames before recovery.
         yield return new WaitForSeconds(frameRate * 10);
 
-        ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = spritesAttack[11];
+        GetComponent<SpriteRenderer>().sprite = spritesAttack[11];
 
         yield return new WaitForSeconds(frameRate);
 
-        ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = spritesAttack[12];
+        GetComponent<SpriteRenderer>().sprite = spritesAttack[12];
 
         yield return new WaitForSeconds(frameRate);
 
-        ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = spritesAttack[13];
+        GetComponent<SpriteRenderer>().sprite = spritesAttack[13];
 
         isAttacking = false;
         canShoot = true;

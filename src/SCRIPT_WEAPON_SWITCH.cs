@@ -1275,12 +1275,12 @@ public class SCRIPT_WEAPON_SWITCH : UnityEngine.MonoBehaviour
 					if ((!hasAmmo(i)))
 					{
 						weaponImages[i].color = EMPTY_COLOR;
-						((UnityEngine.RectTransform)weaponImages[i].GetComponent(typeof(UnityEngine.RectTransform))).sizeDelta = new UnityEngine.Vector2(((float)SELECTED_SIZE), ((float)SELECTED_SIZE));
+						weaponImages[i].GetComponent<UnityEngine.RectTransform>().sizeDelta = new UnityEngine.Vector2(SELECTED_SIZE, SELECTED_SIZE);
 					}
 					else
 					{
 						weaponImages[i].color = ORG_COLOR;
-						((UnityEngine.RectTransform)weaponImages[i].GetComponent(typeof(UnityEngine.RectTransform))).sizeDelta = new UnityEngine.Vector2(((float)SELECTED_SIZE), ((float)SELECTED_SIZE));
+						weaponImages[i].GetComponent<UnityEngine.RectTransform>().sizeDelta = new UnityEngine.Vector2(SELECTED_SIZE, SELECTED_SIZE);
 					}
 					// Moving the selected icon to the end of its parent draws it above its
 					// neighbours, so the larger size is not covered.
@@ -1291,12 +1291,12 @@ public class SCRIPT_WEAPON_SWITCH : UnityEngine.MonoBehaviour
 					if ((!hasAmmo(i)))
 					{
 						weaponImages[i].color = EMPTY_COLOR;
-						((UnityEngine.RectTransform)weaponImages[i].GetComponent(typeof(UnityEngine.RectTransform))).sizeDelta = new UnityEngine.Vector2(((float)ORG_SIZE), ((float)ORG_SIZE));
+						weaponImages[i].GetComponent<UnityEngine.RectTransform>().sizeDelta = new UnityEngine.Vector2(ORG_SIZE, ORG_SIZE);
 					}
 					else
 					{
 						weaponImages[i].color = REST_COLOR;
-						((UnityEngine.RectTransform)weaponImages[i].GetComponent(typeof(UnityEngine.RectTransform))).sizeDelta = new UnityEngine.Vector2(((float)ORG_SIZE), ((float)ORG_SIZE));
+						weaponImages[i].GetComponent<UnityEngine.RectTransform>().sizeDelta = new UnityEngine.Vector2(ORG_SIZE, ORG_SIZE);
 					}
 				}
 			}

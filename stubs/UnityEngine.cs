@@ -51,9 +51,7 @@ namespace UnityEngine
 
         public static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.activeInHierarchy && o.name == name);
 
-        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
-
-        public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
+        public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 
         // Adding a Transform (a RectTransform, say) replaces the object's Transform, as in the engine.
         public T AddComponent<T>() where T : Component, new()
@@ -75,8 +73,6 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
         public string tag => gameObject.tag;
-
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
 
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
