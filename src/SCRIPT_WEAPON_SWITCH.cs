@@ -86,7 +86,7 @@ public class SCRIPT_WEAPON_SWITCH : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Init()
 	{
-		selectedWeapon = ((int)FileBasedPrefs.GetInt("Active Weapon", 0));
+		selectedWeapon = FileBasedPrefs.GetInt("Active Weapon", 0);
 		if ((selectedWeapon == 0))
 		{
 			// Crosshair 9 is shared by all three melee slots (0, 1 and 11).
@@ -478,7 +478,7 @@ public class SCRIPT_WEAPON_SWITCH : UnityEngine.MonoBehaviour
 		if ((!(visibilityTimer <= 0)))
 		{
 			weaponBar.SetActive(true);
-			visibilityTimer = (visibilityTimer - (UnityEngine.Time.deltaTime * 1));
+			visibilityTimer = (visibilityTimer - UnityEngine.Time.deltaTime);
 		}
 		// The crosshair is turned on or off only for the values 0 and 1. Any other stored value
 		// leaves its visibility as it was.
@@ -807,8 +807,7 @@ public class SCRIPT_WEAPON_SWITCH : UnityEngine.MonoBehaviour
 	{
 		{
 			// 15 slots, so the loop covers indices 0 to 14 inclusive.
-			int NDISTANCE = (15 - 1);
-			for (int jiggs = 0; jiggs <= NDISTANCE; ++jiggs)
+			for (int jiggs = 0; jiggs < 15; ++jiggs)
 			{
 				if (pickedWeaponToSelect[jiggs])
 				{
@@ -1267,10 +1266,9 @@ public class SCRIPT_WEAPON_SWITCH : UnityEngine.MonoBehaviour
 		{
 			// The loop follows the length of weaponImages, and each index is passed to hasAmmo as
 			// a slot number. The image array must stay in slot order.
-			int NDISTANCE = (weaponImages.Length - 1);
-			for (int i = 0; i <= NDISTANCE; ++i)
+			for (int i = 0; i < weaponImages.Length; ++i)
 			{
-				if ((i == ((int)selectedWeapon)))
+				if ((i == selectedWeapon))
 				{
 					if ((!hasAmmo(i)))
 					{
