@@ -807,22 +807,22 @@ public class SCRIPT_WEAPON_SWITCH : UnityEngine.MonoBehaviour
 	{
 		{
 			// 15 slots, so the loop covers indices 0 to 14 inclusive.
-			for (int jiggs = 0; jiggs < 15; ++jiggs)
+			for (int slot = 0; slot < 15; ++slot)
 			{
-				if (pickedWeaponToSelect[jiggs])
+				if (pickedWeaponToSelect[slot])
 				{
-					if (((selectedWeapon != jiggs) && (pickedWeaponToSelect[jiggs] && !previouslySelectedWeaponFromBinding[jiggs])))
+					if (((selectedWeapon != slot) && (pickedWeaponToSelect[slot] && !previouslySelectedWeaponFromBinding[slot])))
 					{
-						previouslySelectedWeaponFromBinding[jiggs] = true;
+						previouslySelectedWeaponFromBinding[slot] = true;
 						// SelectWeaponFromBinding clears every pick. Later loop passes then find
 						// nothing, so at most one switch happens per press.
-						SelectWeaponFromBinding(jiggs);
+						SelectWeaponFromBinding(slot);
 					}
 					else
 					{
-						if (((selectedWeapon == jiggs) && pickedWeaponToSelect[jiggs]))
+						if (((selectedWeapon == slot) && pickedWeaponToSelect[slot]))
 						{
-							pickedWeaponToSelect[jiggs] = false;
+							pickedWeaponToSelect[slot] = false;
 							PickWeaponFromBinding();
 						}
 					}
