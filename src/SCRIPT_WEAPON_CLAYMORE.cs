@@ -109,7 +109,6 @@ public class SCRIPT_WEAPON_CLAYMORE : MonoBehaviour
     public virtual void HorizontalSlash()
     {
         var dir = Camera.main.transform.forward;
-        var plane = Vector3.forward;
 
         for (var angle = -50; angle < 50; angle += 6)
         {
@@ -124,7 +123,7 @@ public class SCRIPT_WEAPON_CLAYMORE : MonoBehaviour
     {
         var attackHostile = false;
 
-        var damage = default(float);
+        float damage;
 
         // Half of strength is added to every hit. For example, strength 4 with no upgrade gives 1
         // + 2 = 3 damage.
@@ -147,11 +146,7 @@ public class SCRIPT_WEAPON_CLAYMORE : MonoBehaviour
 
         var t = Camera.main.transform;
 
-        var hit_var = default(RaycastHit);
-
-        if (Physics.Raycast(t.position, targetPos, out hit_var, 1000, layermask))
-        {
-        }
+        Physics.Raycast(t.position, targetPos, out var hit_var, 1000, layermask);
 
         // On a miss the hit struct stays default, so its collider is null and the check below
         // drops it.
