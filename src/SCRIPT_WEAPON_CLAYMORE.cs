@@ -146,26 +146,26 @@ public class SCRIPT_WEAPON_CLAYMORE : MonoBehaviour
 
         var t = Camera.main.transform;
 
-        Physics.Raycast(t.position, targetPos, out var hit_var, 1000, layermask);
+        Physics.Raycast(t.position, targetPos, out var hitInfo, 1000, layermask);
 
         // On a miss the hit struct stays default, so its collider is null and the check below
         // drops it.
-        Distance = hit_var.distance;
+        Distance = hitInfo.distance;
 
-        if (Distance < MaxDistance && hit_var.collider != null)
+        if (Distance < MaxDistance && hitInfo.collider != null)
         {
-            if (hit_var.collider.tag.Contains("Enemy"))
+            if (hitInfo.collider.tag.Contains("Enemy"))
             {
                 audioSource.PlayOneShot(hitEnemy[UnityEngine.Random.Range(0, hitEnemy.Length)]);
 
                 if (upgradesManager.getAxeUpgrade() == 0)
                 {
-                    hit_var.collider.SendMessageUpwards("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
+                    hitInfo.collider.SendMessageUpwards("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
                 }
 
                 if (upgradesManager.getAxeUpgrade() == 1)
                 {
-                    hit_var.collider.SendMessageUpwards("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
+                    hitInfo.collider.SendMessageUpwards("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
                     // Heal per ray that hits an enemy. For example, vitality 20 gives 0.5 + 2 =
                     // 2.5 health. A wide hit on one enemy can heal several times in one swing.
                     var healthIncrement = 0.5f + SCRIPT_PLAYER_SYSTEM.vitality / 10;
@@ -178,10 +178,10 @@ public class SCRIPT_WEAPON_CLAYMORE : MonoBehaviour
                     // three-hit bonus of 5, and that hit explodes.
                     if (damage > 2 + strengthIncrement)
                     {
-                        hit_var.collider.SendMessageUpwards("ApplyExplosiveDamage", damage, SendMessageOptions.DontRequireReceiver);
+                        hitInfo.collider.SendMessageUpwards("ApplyExplosiveDamage", damage, SendMessageOptions.DontRequireReceiver);
                     }
                     else
-                        hit_var.collider.SendMessageUpwards("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
+                        hitInfo.collider.SendMessageUpwards("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
 
                     // Mana per enemy ray, from wisdom: wisdom 10 gives 1.5 mana.
                     SCRIPT_PLAYER_SYSTEM.mana += 0.5f + SCRIPT_PLAYER_SYSTEM.wisdom / 10;
@@ -189,22 +189,22 @@ public class SCRIPT_WEAPON_CLAYMORE : MonoBehaviour
 
                 attackHostile = true;
             }
-            else if (hit_var.collider.tag != "Shield")
+            else if (hitInfo.collider.tag != "Shield")
             {
-                hit_var.collider.SendMessageUpwards("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
+                hitInfo.collider.SendMessageUpwards("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
                 audioSource.PlayOneShot(hit[UnityEngine.Random.Range(0, hit.Length)]);
             }
 
-            if (hit_var.rigidbody != null)
+            if (hitInfo.rigidbody != null)
             {
-                // hp points from the target back to the player, so the negated force pushes the
-                // target away from the player.
-                var hp = transform.position - hit_var.transform.position;
-                hit_var.rigidbody.AddForce(hp.normalized * -knockbackForce);
+                // toPlayer points from the target back to the player, so the negated force pushes
+                // the target away from the player.
+                var toPlayer = transform.position - hitInfo.transform.position;
+                hitInfo.rigidbody.AddForce(toPlayer.normalized * -knockbackForce);
             }
 
             // Blood spawns for every ray that lands within reach, whatever the tag.
-            bloodManager.InstantiateBloodRaycast(hit_var, true);
+            bloodManager.InstantiateBloodRaycast(hitInfo, true);
         }
 
         return attackHostile;
