@@ -295,8 +295,4 @@ public class SCRIPT_WEAPON_CLAYMORE : MonoBehaviour
     public SCRIPT_MANAGER_UPGRADES upgradesManager;
 
     public SCRIPT_MANAGER_SPELLS spellsManager;
-
-    public virtual void Main()
-    {
-    }
 }

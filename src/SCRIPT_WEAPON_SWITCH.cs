@@ -1682,8 +1682,4 @@ public class SCRIPT_WEAPON_SWITCH : UnityEngine.MonoBehaviour
 		selectedWeapon = weapon;
 		setSelectedWeapon();
 	}
-	
-	public virtual void Main()
-	{
-	}
 }
